@@ -117,7 +117,7 @@ public abstract class TimedBrainState : BrainState {
 
 		// remaining counts down, so the state is invalid while remaining is at least validTime,
 		// e.g. total 8s with validTime 3 gives 5s void then 3s valid.
-		if(timer.remaining < validTime) {
+		if(timer.remaining >= validTime) {
 			return false;
 		}
 
