@@ -15,7 +15,7 @@ public class Timer {
 
 	public float remaining {
 		get {
-			return Mathf.Clamp(start + duration - Time.time, 0, duration);
+			return Mathf.Max(0, start + duration - Time.time);
 		}
 	}
 

@@ -44,11 +44,13 @@ public class BrainTests {
 
 		brain.enabled = true;
 		second.valid = false;
+		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
 		Engine.PlayFrame();
 		first.valid = true;
 		Engine.PlayFrame();
+		Console.SetOut(console);
 		Assert.Equal("Brain of Orc died", log.ToString().Trim());
 		Assert.False(brain.enabled);
 		Assert.Equal((1, 2, 3), (first.behaved, second.behaved, changes));

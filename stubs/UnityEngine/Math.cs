@@ -51,6 +51,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static int Max(int a, int b) { return Math.Max(a, b); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static int RoundToInt(float f) { return (int) Math.Round(f); }
 		public static float Clamp(float value, float min, float max) { return Math.Clamp(value, min, max); }
