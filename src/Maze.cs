@@ -132,9 +132,9 @@ public class Maze : TileableSet<MazeTile> {
 			adjacentPoints.Add(nextPoint);
 			visitedPoints.Add(nextPoint);
 			GetTile(nextPoint).SetConnection(currentTile);
+			longestDist = Mathf.Max(longestDist, GetTile(nextPoint).dist);
 		}
 
-		longestDist = Mathf.Max(longestDist, currentTile.dist);
 		return true;
 	}
 
