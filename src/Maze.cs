@@ -45,8 +45,8 @@ public class Maze : TileableSet<MazeTile> {
 
 	public bool Step() {
 		switch(generationType) {
-			case GenerationType.BREADTH_FIRST: return Step1();
-			case GenerationType.GREEDY: return Step2();
+			case GenerationType.BREADTH_FIRST: return StepBreadthFirst();
+			case GenerationType.GREEDY: return StepGreedy();
 		}
 
 		return false;
@@ -56,7 +56,7 @@ public class Maze : TileableSet<MazeTile> {
 	/// Picks a random frontier cell each step and joins it to a random already-visited neighbour;
 	/// returns false once the frontier is empty.
 	/// </summary>
-	public bool Step1() {
+	public bool StepBreadthFirst() {
 		if(adjacentPoints.Count == 0) {
 			return false;
 		}
@@ -97,7 +97,7 @@ public class Maze : TileableSet<MazeTile> {
 		return true;
 	}
 
-	public bool Step2() {
+	public bool StepGreedy() {
 		// Stops one short of width*height because the start cell is never added to visitedPoints.
 		if(adjacentPoints.Count == 0 || visitedPoints.Count == (width * height) - 1) {
 			return false;
